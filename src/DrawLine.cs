@@ -53,7 +53,6 @@ public class DrawLine : MonoBehaviour
         // Acts only when the position changes, so a finger held still adds nothing.
         if (touch&&mousePos!=myPos)
         {
-            line.positionCount = 0;
             line.startColor = Color.white;
             line.endColor = Color.white;
             mousePos = myPos;

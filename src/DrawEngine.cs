@@ -22,6 +22,7 @@ public class DrawEngine : MonoBehaviour
     {
         trig = true;
         CurrentLine = Instantiate(inst).GetComponent<DrawLine>();
+        if (countLine == allLine.Length) System.Array.Resize(ref allLine, countLine + 1);
         allLine[countLine] = CurrentLine;
         countLine++;
     }

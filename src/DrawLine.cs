@@ -36,6 +36,7 @@ public class DrawLine : MonoBehaviour
 
     public void Destroyer()
     {
+        Destroy(line.material);
         Destroy(gameObject);
     }
     public void TouchDown()

@@ -16,7 +16,7 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(GameObject gameObject) => GameObject.scene.Remove(gameObject);
+        public static void Destroy(Object original) => GameObject.scene.Remove(original as GameObject);
     }
 
     public class Component : Object
@@ -33,7 +33,7 @@ namespace UnityEngine
         public static List<GameObject> scene = new List<GameObject>();
         internal List<Component> components = new List<Component>();
         public string tag;
-        public bool activeSelf { get; private set; } = true;
+        public bool activeSelf = true;
         public GameObject gameObject => this;
 
         public GameObject() => scene.Add(this);
@@ -71,7 +71,7 @@ namespace UnityEngine
     public record struct Color(float r, float g, float b, float a) { public static Color white => new Color(1, 1, 1, 1); }
     public static class Time { public static float deltaTime; }
     public class Shader { public static Shader Find(string name) => new Shader(); }
-    public class Material { public Color color; public Material(Shader shader) { } }
+    public class Material : Object { public Color color; public Material(Shader shader) { } }
 
     public class LineRenderer : Component
     {

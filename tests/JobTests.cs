@@ -36,8 +36,8 @@ public class JobTests
     {
         var scene = Play("click 0", "down", "drag 10 20", "drag 30 40", "drag 30 40", "drag 10 20", "drag 50 60");
         Assert.Equal(new[] { new Vector3(10, 20, 0), new Vector3(30, 40, 0), new Vector3(50, 60, 0) }, scene.Points(0));
-        scene.Act("up").Act("down");
-        Assert.Equal(2, scene.draw.countLine);
+        for (int i = 0; i < 100; i++) scene.Act("up").Act("down");
+        Assert.Equal(101, scene.draw.countLine);
     }
 
     [Fact]

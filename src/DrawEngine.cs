@@ -33,7 +33,7 @@ public class DrawEngine : MonoBehaviour
         // it is reset to 60.
         back.onClick.AddListener(delegate
         {
-            game.ShowTimer2(TimerSetting);
+            game.HideTimer(TimerSetting);
         });
         back.onClick.AddListener(delegate
         {
@@ -59,7 +59,7 @@ public class DrawEngine : MonoBehaviour
             if (TimerSetting <= 1f)
             {
                 ClearPaint();
-                game.ShowTimer2(TimerSetting);
+                game.HideTimer(TimerSetting);
                 trig = false;
                 TimerSetting = 60f;
                 textTimer.text = "" + TimerSetting;

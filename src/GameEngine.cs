@@ -17,7 +17,7 @@ public class GameEngine : MonoBehaviour
     }
 
     // Closes the drawing and keeps the seconds it had left.
-    public void ShowTimer2(float time)
+    public void HideTimer(float time)
     {
         TimeLeft = time;
         drawPanel.SetActive(false);

@@ -10,8 +10,7 @@ public class CardinDesk : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Button btn = yourButton.GetComponent<Button>();
-        btn.onClick.AddListener(TaskOnClick);
+        yourButton.onClick.AddListener(TaskOnClick);
         engine = GameObject.FindGameObjectWithTag("Engine").GetComponent<GameEngine>();
     }
 
